@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace FL27Switcher
+{
+    public partial class App : Application { }
+}
