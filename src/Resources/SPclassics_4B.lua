@@ -1,0 +1,1 @@
+-- Placeholder for SPclassics_4B.lua

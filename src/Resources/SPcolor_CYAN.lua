@@ -1,0 +1,1 @@
+-- Placeholder for SPcolor_CYAN.lua
