@@ -38,7 +38,7 @@ public class ResourceServiceTests : IDisposable
     [Fact]
     public void Extract_NameUnderAnotherPrefix_IsFoundByItsLastTwoParts()
     {
-        var target = Path.Combine(_dir, "EDIT00000000");
+        var target = Path.Combine(_dir, "SPclassics.lua");
 
         _service.Extract("Other.Prefix.SPclassics_4B.lua", target);
 
