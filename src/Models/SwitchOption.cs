@@ -6,7 +6,7 @@ public class SwitchOption
     public string Key                    { get; init; } = string.Empty;
     public string ResourceName           { get; init; } = string.Empty;
     public string OutputPath             { get; init; } = string.Empty;
-        public bool         IsKeep           { get; init; } = false;
+    public bool   IsKeep                 { get; init; }
     public string SecondaryResourceName  { get; init; } = string.Empty;
     public string SecondaryOutputPath    { get; init; } = string.Empty;
     /// <summary>

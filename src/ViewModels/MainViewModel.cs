@@ -165,31 +165,31 @@ namespace FL27Switcher.ViewModels
         public ObservableCollection<SwitchOption> ClassicOptions { get; }
         public ObservableCollection<SwitchOption> LockdownOptions { get; }
         public ObservableCollection<SwitchOption> ReplayOptions { get; }
-public SwitchOption? SelectedClassic
-{
-    get => _selectedClassic;
-    set { if (_selectedClassic == value) return; _selectedClassic = value; RaiseSelectionChanged(); }
-}
+        public SwitchOption? SelectedClassic
+        {
+            get => _selectedClassic;
+            set { if (_selectedClassic == value) return; _selectedClassic = value; RaiseSelectionChanged(); }
+        }
 
-public SwitchOption? SelectedLockdown
-{
-    get => _selectedLockdown;
-    set { if (_selectedLockdown == value) return; _selectedLockdown = value; RaiseSelectionChanged(); }
-}
+        public SwitchOption? SelectedLockdown
+        {
+            get => _selectedLockdown;
+            set { if (_selectedLockdown == value) return; _selectedLockdown = value; RaiseSelectionChanged(); }
+        }
 
-public SwitchOption? SelectedReplay
-{
-    get => _selectedReplay;
-    set { if (_selectedReplay == value) return; _selectedReplay = value; RaiseSelectionChanged(); }
-}
+        public SwitchOption? SelectedReplay
+        {
+            get => _selectedReplay;
+            set { if (_selectedReplay == value) return; _selectedReplay = value; RaiseSelectionChanged(); }
+        }
 
-/// <summary>
-/// A category counts as changed only when a real option is picked and its key differs from the last
-/// applied key. "Keep current" never counts.
-/// </summary>
-public bool ClassicChanged => _selectedClassic is { IsKeep: false } && _selectedClassic.Key != _savedClassicKey;
-public bool LockdownChanged => _selectedLockdown is { IsKeep: false } && _selectedLockdown.Key != _savedLockdownKey;
-public bool ReplayChanged => _selectedReplay is { IsKeep: false } && _selectedReplay.Key != _savedReplayKey;
+        /// <summary>
+        /// A category counts as changed only when a real option is picked and its key differs from the last
+        /// applied key. "Keep current" never counts.
+        /// </summary>
+        public bool ClassicChanged => _selectedClassic is { IsKeep: false } && _selectedClassic.Key != _savedClassicKey;
+        public bool LockdownChanged => _selectedLockdown is { IsKeep: false } && _selectedLockdown.Key != _savedLockdownKey;
+        public bool ReplayChanged => _selectedReplay is { IsKeep: false } && _selectedReplay.Key != _savedReplayKey;
 
         public bool ThemeChanged => _selectedTheme is { IsKeep: false } && _selectedTheme.Key != _savedThemeKey;
         public bool RenderChanged => _selectedRender is { IsKeep: false } && _selectedRender.Key != _savedRenderKey;
@@ -223,11 +223,11 @@ public bool ReplayChanged => _selectedReplay is { IsKeep: false } && _selectedRe
             OnPropertyChanged(nameof(GameplayChanged));
             OnPropertyChanged(nameof(ControllerChanged));
             OnPropertyChanged(nameof(SelectedClassic));
-OnPropertyChanged(nameof(SelectedLockdown));
-OnPropertyChanged(nameof(SelectedReplay));
-OnPropertyChanged(nameof(ClassicChanged));
-OnPropertyChanged(nameof(LockdownChanged));
-OnPropertyChanged(nameof(ReplayChanged));
+            OnPropertyChanged(nameof(SelectedLockdown));
+            OnPropertyChanged(nameof(SelectedReplay));
+            OnPropertyChanged(nameof(ClassicChanged));
+            OnPropertyChanged(nameof(LockdownChanged));
+            OnPropertyChanged(nameof(ReplayChanged));
             OnPropertyChanged(nameof(HasChanges));
             ((RelayCommand)ApplyCommand).RaiseCanExecuteChanged();
         }
@@ -342,9 +342,9 @@ OnPropertyChanged(nameof(ReplayChanged));
                 OnPropertyChanged(nameof(RenderChanged));
                 OnPropertyChanged(nameof(GameplayChanged));
                 OnPropertyChanged(nameof(ControllerChanged));
-OnPropertyChanged(nameof(ClassicChanged));
-OnPropertyChanged(nameof(LockdownChanged));
-OnPropertyChanged(nameof(ReplayChanged));
+                OnPropertyChanged(nameof(ClassicChanged));
+                OnPropertyChanged(nameof(LockdownChanged));
+                OnPropertyChanged(nameof(ReplayChanged));
                 OnPropertyChanged(nameof(HasChanges));
                 ((RelayCommand)ApplyCommand).RaiseCanExecuteChanged();
             }
