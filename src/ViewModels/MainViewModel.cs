@@ -287,7 +287,7 @@ namespace FL27Switcher.ViewModels
             "save");
 
         private const string EditFileName = "EDIT00000000";
-        private const string EditResource = Ns + ".EDIT00000000";
+        private const string EditResource = Ns + "." + EditFileName;
         private const string SaveYear = "2027";
 
         /// <summary>
