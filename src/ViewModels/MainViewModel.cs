@@ -52,10 +52,10 @@ namespace FL27Switcher.ViewModels
         /// Frozen brushes are immutable, so one static instance can be shared by every view model
         /// and binding.
         /// </summary>
-        private static readonly System.Windows.Media.Brush SuccessBrush = Frozen(0x4C, 0xAF, 0x50);
-        private static readonly System.Windows.Media.Brush ErrorBrush = Frozen(0xE0, 0x4B, 0x4B);
+        private static readonly Brush SuccessBrush = Frozen(0x4C, 0xAF, 0x50);
+        private static readonly Brush ErrorBrush = Frozen(0xE0, 0x4B, 0x4B);
 
-        private static System.Windows.Media.Brush Frozen(byte r, byte g, byte b)
+        private static Brush Frozen(byte r, byte g, byte b)
         {
             var c = new SolidColorBrush(Color.FromRgb(r, g, b));
             c.Freeze();
@@ -407,7 +407,7 @@ namespace FL27Switcher.ViewModels
 
             var dialog = new OpenFolderDialog
             {
-                Title = $"Choose where to extract the edit file — default is the FL27 save folder",
+                Title = "Choose where to extract the edit file — default is the FL27 save folder",
                 Multiselect = false
             };
 
@@ -457,12 +457,12 @@ namespace FL27Switcher.ViewModels
                     StringComparison.OrdinalIgnoreCase);
 
                 ShowStatus(isDefault
-                    ? $"Edit file extracted to the save folder"
-                    : $"Edit file extracted (not the default folder)");
+                    ? "Edit file extracted to the save folder"
+                    : "Edit file extracted (not the default folder)");
             }
             catch (UnauthorizedAccessException)
             {
-                ShowStatus($"Windows blocked writing to that folder", isError: true);
+                ShowStatus("Windows blocked writing to that folder", isError: true);
             }
             catch (Exception ex)
             {
